@@ -1,0 +1,5 @@
+namespace ConfigurationEditor.Application.Messages;
+
+public interface IPresenterManagerMessage
+{
+}

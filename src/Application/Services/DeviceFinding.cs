@@ -1,0 +1,9 @@
+namespace ConfigurationEditor.Application.Services.DeviceFinding;
+
+public interface IModbusTemplateResolver
+{
+}
+
+public class ModbusTemplateResolver : IModbusTemplateResolver
+{
+}

@@ -1,0 +1,9 @@
+namespace ConfigurationEditor.Application.Services.DeviceManaging;
+
+public interface IDeviceServiceCoordinator
+{
+}
+
+public class DeviceServiceCoordinator : IDeviceServiceCoordinator
+{
+}

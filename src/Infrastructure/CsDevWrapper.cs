@@ -1,0 +1,7 @@
+using ConfigurationEditor.Application.Contracts;
+
+namespace ConfigurationEditor.Infrastructure;
+
+public class CsDevWrapper : ICsDevWrapper
+{
+}

@@ -1,0 +1,7 @@
+using ConfigurationEditor.Application.Contracts;
+
+namespace ConfigurationEditor.Infrastructure.Services;
+
+public class NotificationService : INotificationService
+{
+}
