@@ -181,7 +181,7 @@ internal class InjectModule : NinjectModule
 			.To<DeviceRebootService>()
 			.InSingletonScope();
 
-		Bind<IDeviceServiceCoordinator>()
+		Bind<IDeviceServiceCoordinator, DeviceServiceCoordinator>()
 			.To<DeviceServiceCoordinator>()
 			.InSingletonScope();
 

@@ -7,6 +7,7 @@ using ConfigurationEditor.Application.Contracts;
 using ConfigurationEditor.Application.Controllers;
 using ConfigurationEditor.Application.DeviceCache;
 using ConfigurationEditor.Application.Messages;
+using ConfigurationEditor.Application.Services.DeviceManaging;
 using ConfigurationEditor.DAL.Repositories;
 using ConfigurationEditor.Infrastructure;
 using ConfigurationEditor.Infrastructure.Adapters.ViewModels;
@@ -74,6 +75,7 @@ public class CompositionRootTests
 		Assert.IsType<CsDevWrapper>(kernel.Get<ICsDevWrapper>());
 		Assert.Same(kernel.Get<IDeviceStructsCache>(), kernel.Get<IDeviceStructsCache>());
 		Assert.Same(kernel.Get<DeviceController>(), kernel.Get<IDomainController>());
+		Assert.Same(kernel.Get<DeviceServiceCoordinator>(), kernel.Get<IDeviceServiceCoordinator>());
 		Assert.Same(kernel.Get<DeviceRepository>(), kernel.Get<IRepository>());
 		Assert.NotSame(factory.Create<MainViewModel>(), factory.Create<MainViewModel>());
 	}
